@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ColoredObject : MonoBehaviour {
+    public ObjectColor color;
+
+    void Start () {
+        setMaterial();
+    }
+
+    private void handleThemeChanged()
+    {
+        setMaterial();
+    }
+	
+	/// <summary>
+	/// Assigning .material gives this renderer its own material instance.
+	/// </summary>
+	public void setMaterial()
+    {
+        Material mat = ColorPalette.Instance.GetMaterial(color);
+        GetComponent<Renderer>().material = mat;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Start is empty, so this component does nothing at runtime.
+/// </summary>
+public class DevelopmentHelper : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+}

@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+
+public class Variant : MonoBehaviour {
+    /// <summary>
+    /// Offset and index are shared by every Variant; the first to wake picks a start of 2, 3 or 4,
+    /// and each new one steps index by one so neighbours differ.
+    /// </summary>
+    static int Offset = -1;
+
+    static int index;
+    int count;
+
+    private void Awake()
+    {
+        if (Offset==-1)
+        {
+            Offset = UnityEngine.Random.Range(2, 5);
+            index = Offset;
+        }
+        index++;
+    }
+
+
+    // Use this for initialization
+    void Start () {
+        count = transform.childCount;
+        enableNext();
+    }
+
+    private void enableNext()
+    {
+        // A shared index is wrapped here; with no children count is zero and the modulo throws.
+        index = index % count;
+        for (int i = 0; i < count; i++)
+        {
+            transform.GetChild(i).gameObject.SetActive(i == index);
+        }
+        
+    }
+
+    private void handleLevelWin(Level l)
+    {
+        enableNext();
+    }
+}
