@@ -1,0 +1,5 @@
+public enum ObjectType
+{
+	Kill,
+	Save
+}
