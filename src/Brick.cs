@@ -30,9 +30,8 @@ public class Brick : MonoBehaviour {
     public void setLayer()
     {
         var color = GetComponent<ColoredObject>();
-        // Names without "save" become layer 10 with SaveColor, named "save" become layer 9 with
-        // KillColor.
-        if (!gameObject.name.Contains("save"))
+        // Names with "save" become layer 10 with SaveColor, others become layer 9 with KillColor.
+        if (gameObject.name.Contains("save"))
         {
             gameObject.layer = 10;
             color.color = ObjectColor.SaveColor;

@@ -4,6 +4,7 @@ public class ColoredObject : MonoBehaviour {
     public ObjectColor color;
 
     void Start () {
+        ColorPalette.Instance.onThemeChanged += handleThemeChanged;
         setMaterial();
     }
 

@@ -23,7 +23,7 @@ public class Level : MonoBehaviour
 
     void Start()
     {
-
+        StartCoroutine(grav());
     }
 
     public void enableLevel()
@@ -72,10 +72,8 @@ public class Level : MonoBehaviour
             string[] pos = raw[1].Split('@');
             string[] scale = raw[2].Split('@');
             int type = GetShapeIndex(raw[0]);
-            // The names are swapped: p is read from the third field and used as position, s from
-            // the second and used as scale.
-            Vector3 p = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
-            Vector3 s = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
+            Vector3 p = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
+            Vector3 s = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
 
             GameObject g = Instantiate(this.shapes[type], transform);
             g.transform.localPosition = p;

@@ -6,7 +6,7 @@ public class LevelMaker : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		
+		buildLevel ();
 	}
 	void buildLevel(){
 		// Every child gets a BoxCollider and a Brick; only children whose names contain "Box" also

@@ -24,6 +24,7 @@ public class Variant : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
+        GameController.instance.onNextLevel += handleLevelWin;
         count = transform.childCount;
         enableNext();
     }
