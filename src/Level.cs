@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 
@@ -72,15 +73,15 @@ public class Level : MonoBehaviour
             string[] pos = raw[1].Split('@');
             string[] scale = raw[2].Split('@');
             int type = GetShapeIndex(raw[0]);
-            Vector3 p = new Vector3(float.Parse(pos[0]), float.Parse(pos[1]), float.Parse(pos[2]));
-            Vector3 s = new Vector3(float.Parse(scale[0]), float.Parse(scale[1]), float.Parse(scale[2]));
+            Vector3 p = new Vector3(float.Parse(pos[0], CultureInfo.InvariantCulture), float.Parse(pos[1], CultureInfo.InvariantCulture), float.Parse(pos[2], CultureInfo.InvariantCulture));
+            Vector3 s = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
 
             GameObject g = Instantiate(this.shapes[type], transform);
             g.transform.localPosition = p;
             // Shape 4 keeps its prefab rotation and scale, and needs no yaw field.
             if (type != 4)
             {
-                g.transform.rotation = Quaternion.Euler(0, float.Parse(raw[3]), 0);
+                g.transform.rotation = Quaternion.Euler(0, float.Parse(raw[3], CultureInfo.InvariantCulture), 0);
                 g.transform.localScale = s;
             }
             // Tracks the lowest piece relative to the level so the level can be lifted to rest on
@@ -100,7 +101,7 @@ public class Level : MonoBehaviour
                 b.type = ObjectType.Kill;
                 b.gameObject.layer = 9;
                 b.GetComponent<ColoredObject>().color = ObjectColor.KillColor;
-                saveBricks.Add(b);
+                killBricks.Add(b);
             }
             else if (raw[4] == "1")
             {
@@ -108,7 +109,7 @@ public class Level : MonoBehaviour
                 b.type = ObjectType.Save;
                 b.gameObject.layer = 10;
                 b.GetComponent<ColoredObject>().color = ObjectColor.SaveColor;
-                killBricks.Add(b);
+                saveBricks.Add(b);
             }
             else if(raw[4] == "2")
             {
@@ -204,9 +205,8 @@ public class Level : MonoBehaviour
         {
             if (lowest == null)
                 lowest = b.transform;
-            else
             {
-                float dist = transform.position.y - lowest.transform.position.y;
+                float dist = transform.position.y - b.transform.position.y;
                 Debug.Log(dist);
                 if (dist < distance)
                 {

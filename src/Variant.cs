@@ -4,7 +4,7 @@ using UnityEngine;
 public class Variant : MonoBehaviour {
     /// <summary>
     /// Offset and index are shared by every Variant; the first to wake picks a start of 2, 3 or 4,
-    /// and each new one steps index by one so neighbours differ.
+    /// and each new one and each enableNext step index by one so neighbours differ.
     /// </summary>
     static int Offset = -1;
 
@@ -31,8 +31,8 @@ public class Variant : MonoBehaviour {
 
     private void enableNext()
     {
-        // A shared index is wrapped here; with no children count is zero and the modulo throws.
-        index = index % count;
+        // A shared index is stepped and wrapped here; with no children count is zero and the modulo throws.
+        index = (index + 1) % count;
         for (int i = 0; i < count; i++)
         {
             transform.GetChild(i).gameObject.SetActive(i == index);

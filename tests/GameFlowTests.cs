@@ -25,6 +25,8 @@ public class GameFlowTests : GameTest
         Assert.False(first.platform.gate.activeSelf);
         Assert.True(level.platform.gate.activeSelf);
         Assert.NotEqual(variant, shown(variants));
+        steps(1);
+        Assert.NotEqual(shown(variants), shown(level.platform.transform.GetChild(4)));
     }
 
     [Fact]

@@ -26,7 +26,7 @@ public abstract class GameTest
         GameConfig.Mode = mode;
         scene = Scene.build();
         AnimationController.Instance.onNewLevel += l => level = l;
-        steps(3);
+        steps(4);
     }
 
     protected static void steps(int count)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -7,6 +8,7 @@ public class LevelTests : GameTest
     [Fact]
     public void LevelIsBuiltFromTheSavedLevelOrder()
     {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         PlayerPrefs.SetString("level-order", "first|Q,0.5@0@1,0.2@0.4@0.2,90,0;S,-0.5@0.2@0,0.2@0.2@0.2,0,1;X,0@0.3@-1,1@1@1,0,2;");
         start();
 
@@ -25,6 +27,11 @@ public class LevelTests : GameTest
         Assert.All(level.GetComponentsInChildren<Rigidbody>(), r => Assert.True(r.isKinematic));
         // The lowest piece, 0.4 high, rests on y = 0.
         Assert.Equal(0.2f, level.transform.position.y, 4);
+        // calculateBottom brings the save piece's base down to the level's height.
+        level.calculateBottom();
+        Assert.Equal(0.1f, level.transform.position.y, 4);
+        level.GenerateLevelWithCSV("B,0@0@0,1@1@1,0,0;S,0@0@0,1@1@1,0,1;");
+        Assert.Equal((ObjectType.Kill, ObjectType.Save), (level.killBricks.Single().type, level.saveBricks.Single().type));
     }
 
     [Fact]
