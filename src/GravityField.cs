@@ -59,7 +59,7 @@ public class GravityField : MonoBehaviour
 
         // Height in units of 0.3, so an object at y = 0.6 is pulled three times as hard as one at
         // y = 0.
-        var height = rigidbody.transform.transform.position.y / (0.3f);
+        var height = rigidbody.transform.position.y / (0.3f);
         var distSqr = force.sqrMagnitude / (0.03f);
 
         // Lerp clamps distSqr to 0..1, so beyond the threshold the pull grows linearly with

@@ -32,13 +32,12 @@ public class Randomizer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject o = gameObject;
         // Replaces the existing local position rather than adding to it.
-        o.transform.localPosition = Vector3.right * UnityEngine.Random.Range(data.xMin, data.xMax) +
+        transform.localPosition = Vector3.right * UnityEngine.Random.Range(data.xMin, data.xMax) +
             Vector3.up * UnityEngine.Random.Range(data.yMin, data.yMax) +
             Vector3.forward * UnityEngine.Random.Range(data.zMin, data.zMax);
-        o.transform.localRotation = Quaternion.Euler(new Vector3(UnityEngine.Random.Range(data.rxMin, data.rxMax), UnityEngine.Random.Range(data.ryMin, data.ryMax), UnityEngine.Random.Range(data.rzMin, data.rzMax)));
+        transform.localRotation = Quaternion.Euler(new Vector3(UnityEngine.Random.Range(data.rxMin, data.rxMax), UnityEngine.Random.Range(data.ryMin, data.ryMax), UnityEngine.Random.Range(data.rzMin, data.rzMax)));
         // Uniform scale, so one value covers all three axes.
-        o.transform.localScale = UnityEngine.Random.Range(data.sMin, data.sMax) * Vector3.one;
+        transform.localScale = UnityEngine.Random.Range(data.sMin, data.sMax) * Vector3.one;
     }
 }

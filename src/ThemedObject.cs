@@ -21,7 +21,7 @@ public class ThemedObject : MonoBehaviour {
     {
         for (int i = 0; i < transform.childCount; i++)
         {
-            transform.GetChild(i).gameObject.SetActive(i == ((int)ThemeController.theme));
+            transform.GetChild(i).gameObject.SetActive(i == ThemeController.theme);
         }
     }
 }
