@@ -39,8 +39,8 @@ public class HoleOffset : MonoBehaviour {
     {
         if (GameConfig.Mode == GameMode.Normal)
         {
-            platformMaterial.color = ColorPalette.Instance.objectMaterials[2].color;
-            roadMaterial.color = ColorPalette.Instance.objectMaterials[2].color;
+            platformMaterial.color = ColorPalette.Instance.GetMaterial(ObjectColor.DarkColor).color;
+            roadMaterial.color = ColorPalette.Instance.GetMaterial(ObjectColor.DarkColor).color;
         }
         else
         {
