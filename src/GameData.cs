@@ -5,8 +5,8 @@ public class GameData : MonoBehaviour
 {
 	public static GameData instance;
 	static string DATA, BONUSDATA, FIRST;
-	static string[] array;
-	static string[] bonusArray;
+	static string[] levels;
+	static string[] bonusLevels;
 	const string DataKey = "data-key";
 
 	void Awake(){
@@ -23,15 +23,15 @@ public class GameData : MonoBehaviour
 		var words = DATA.Split (new char[]{ '|' });
 		// The first '|' segment is held in FIRST; only the segments after it become levels.
 		FIRST = words [0];
-		// With no '|', array is empty and the modulo in getLevelData divides by zero.
-		array = new string[words.Length - 1];
+		// With no '|', levels is empty and the modulo in getLevelData divides by zero.
+		levels = new string[words.Length - 1];
 		for (int i = 1; i < words.Length; i++) {
-			array [i - 1] = words [i];
+			levels [i - 1] = words [i];
 		}
 	}
 
 	void buildBonusData(){		
-		bonusArray = BONUSDATA.Split (new char[]{ '|' });
+		bonusLevels = BONUSDATA.Split (new char[]{ '|' });
 	}
 
 	public string getLevelData (int level)
@@ -41,9 +41,9 @@ public class GameData : MonoBehaviour
 			return "1,2";	
 		}
 		// Wraps around: with 4 levels, index 5 reads entry 1.
-		int lvl = level % array.Length;
+		int lvl = level % levels.Length;
 
-		return array [lvl];
+		return levels [lvl];
 	}
 
 	public string getBonusLevelData (int level)
@@ -51,9 +51,9 @@ public class GameData : MonoBehaviour
 		if (level == -1) {
 			return "b1,b2";	
 		}
-		int lvl = level % bonusArray.Length;
+		int lvl = level % bonusLevels.Length;
 
-		return bonusArray [lvl];
+		return bonusLevels [lvl];
 	}
 
 	static void SetData (string data)

@@ -63,20 +63,20 @@ public class Level : MonoBehaviour
         saveBricks = new List<Brick>();
         killBricks = new List<Brick>();
         coins = new List<Coin>();
-        string[] shapes = levelData.Split(';');
+        string[] records = levelData.Split(';');
 
         float minY = 999;
         float minScale = 0;
-        for (int i = 0; i < shapes.Length - 1; i++)
+        for (int i = 0; i < records.Length - 1; i++)
         {
-            string[] raw = shapes[i].Split(',');
+            string[] raw = records[i].Split(',');
             string[] pos = raw[1].Split('@');
             string[] scale = raw[2].Split('@');
             int type = GetShapeIndex(raw[0]);
             Vector3 p = new Vector3(float.Parse(pos[0], CultureInfo.InvariantCulture), float.Parse(pos[1], CultureInfo.InvariantCulture), float.Parse(pos[2], CultureInfo.InvariantCulture));
             Vector3 s = new Vector3(float.Parse(scale[0], CultureInfo.InvariantCulture), float.Parse(scale[1], CultureInfo.InvariantCulture), float.Parse(scale[2], CultureInfo.InvariantCulture));
 
-            GameObject g = Instantiate(this.shapes[type], transform);
+            GameObject g = Instantiate(shapes[type], transform);
             g.transform.localPosition = p;
             // Shape 4 keeps its prefab rotation and scale, and needs no yaw field.
             if (type != 4)
@@ -86,10 +86,10 @@ public class Level : MonoBehaviour
             }
             // Tracks the lowest piece relative to the level so the level can be lifted to rest on
             // y = 0.
-            float yPos2 = -transform.position.y + g.transform.position.y;
-            if (yPos2 < minY)
+            float yPos = -transform.position.y + g.transform.position.y;
+            if (yPos < minY)
             {
-                minY = yPos2;
+                minY = yPos;
                 minScale = g.transform.lossyScale.y;
             }
             // Kind "0" is layer 9, anything else starts on layer 10; coin children are then set to
