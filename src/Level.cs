@@ -170,7 +170,7 @@ public class Level : MonoBehaviour
             Destroy(b.gameObject);
             killBricks.Remove(b);
         }
-        catch (Exception e)
+        catch (Exception)
         {
         }
     }
